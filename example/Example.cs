@@ -1,7 +1,6 @@
 #:project ../src/BackEnd.csproj
 using Parse;
 using Parse.Internal;
-
 ParseClient.CurrentConfiguration.IsTest = true;
 var log = new LogServices();
 foreach (var text in args)
