@@ -29,7 +29,6 @@ namespace Parse.Internal
                 {
                     "(" + DateTime.Now + ") " + logText
                 };
-                IEnumerable<string> logLines = lines;
 
                 // Text of 130000 characters or more is dropped without writing anything.
                 if (logText.Length < 130000)
@@ -38,9 +37,9 @@ namespace Parse.Internal
                     // caller.
                     try
                     {
-                        File.AppendAllLines(fileName, logLines);
+                        File.AppendAllLines(fileName, lines);
                     }
-                    catch { };
+                    catch { }
                 }
             }
         }
