@@ -9,7 +9,7 @@ namespace Parse.Internal
         {
             // Only the original task can be a Task<T>, so a match means it finished before the
             // millisecond delay.
-            if (await Task.WhenAny(task, Task.Delay(new TimeSpan(0, 0, 0, 0, duration))).ConfigureAwait(false) is Task<T> completedTask)
+            if (await Task.WhenAny(task, Task.Delay(new TimeSpan(0, 0, 0, 0, duration))).ConfigureAwait(false) is Task<T>)
             {
                 return task.Result;  // Very important in order to propagate exceptions
             }
